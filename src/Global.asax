@@ -1,0 +1,1 @@
+<%@ Application Inherits="MVCKutuphane.MvcApplication" Language="C#" %>
