@@ -37,11 +37,13 @@ ok "vitrin contact form" '[[ $y == */vitrin && $(q <<<"SELECT count(*) FROM \"TB
 x=$(c -d "MAIL=u$t&SIFRE=yanlis" $U/Login); ok "wrong password" '[[ $x == *"Mail adresi ya da"* ]]'
 ok "panel asks for login" '[[ $(yer $U/Panelim) == */Login?ReturnUrl=* ]]'
 y=$(yer -d "MAIL=u$t&SIFRE=1" $U/Login); x=$(c $U/Panelim); ok "login and panel" '[[ $y == */Panelim && $x == *"Ad$t Soyad (ku)"* ]]'
+grep -v SessionId $J >$J.a; x=$(curl -s -b $J.a $U/Panelim); ok "panel after session expiry" '[[ $x == *"Ad$t Soyad (ku)"* ]]'
 q -v m=$M1 <<<"UPDATE \"TBLUYELER\" SET \"OKUL\"='Okul2'||:'t' WHERE \"ID\"=:m"
 x=$(c -d ID=$M1 $U/Panelim); ok "panel Index POST" '[[ $x == *"Okul: Okul2$t"* ]]'
 printf '\x89PNG\r\n' >$J.png; echo metin >$J.txt; yer -F dosya=@$J.png $U/Panelim/resimyukle >/dev/null; F=$(uye FOTOGRAF)
 ok "image upload" '[[ $F == /web2/resimler/*.png ]] && curl -s $U$F | cmp -s - $J.png'
-x=$(c -L -F dosya=@$J.txt $U/Panelim/resimyukle); ok "text upload refused" '[[ $x == *"bir hata"* && $(uye FOTOGRAF) == $F ]]'
+echo '<svg xmlns="http://www.w3.org/2000/svg"/>' >$J.svg; y=$(c -L -F dosya=@$J.svg $U/Panelim/resimyukle)
+x=$(c -L -F dosya=@$J.txt $U/Panelim/resimyukle); ok "text and svg upload refused" '[[ $x == *"bir hata"* && $y == *"bir hata"* && $(uye FOTOGRAF) == $F ]]'
 x=$(c $U/Panelim/Hesabim); y=$(yer -d "ADI=Yeni$t&SOYADI=S&KULLANICIADI=k&OKUL=O&SIFRE=1&FOTOGRAF=$F" $U/Panelim/Hesabim)
 ok "Hesabim" '[[ $x == *"value=\"Ad$t\""* && $x == *"name=\"FOTOGRAF\" value=\"$F\""* && $y == */Panelim && $(uye ADI)$(uye FOTOGRAF) == Yeni$t$F ]]'
 x=$(c $U/Panelim/Kitaplarim); ok "Kitaplarim" '[[ $x == *"Kitap $K1,"* && $x != *"Kitap $K2,"* ]]'

@@ -18,7 +18,7 @@ namespace MVCKutuphane.Controllers
         [Authorize]
         public ActionResult Index()
         {
-            string uyemail = (string)Session["MAIL"];
+            string uyemail = (string)Session["MAIL"] ?? User.Identity.Name;
             var uyevalues = db.TBLUYELER.FirstOrDefault(z => z.MAIL==uyemail);
 
             Session["OKUL"] = uyevalues.OKUL;
@@ -44,7 +44,7 @@ namespace MVCKutuphane.Controllers
         [HttpGet]
         public ActionResult Hesabim() 
         {
-            string uyemail = (string)Session["MAIL"];
+            string uyemail = (string)Session["MAIL"] ?? User.Identity.Name;
             var deger=db.TBLUYELER.FirstOrDefault(z=>z.MAIL==uyemail);
             return View(deger);
         }
@@ -52,7 +52,7 @@ namespace MVCKutuphane.Controllers
         [HttpPost]
         public ActionResult Hesabim(TBLUYELER p)
         {
-            string kullanici=(string)Session["MAIL"];
+            string kullanici=(string)Session["MAIL"] ?? User.Identity.Name;
             var k = db.TBLUYELER.FirstOrDefault(x => x.MAIL == kullanici);
 
             if (k != null)
@@ -90,7 +90,7 @@ namespace MVCKutuphane.Controllers
                 {
                     // Yalnızca resim dosyalarını kabul et
                     string uzanti = Path.GetExtension(dosya.FileName);
-                    if (string.IsNullOrEmpty(uzanti) || !MimeMapping.GetMimeMapping("dosya" + uzanti).StartsWith("image/", StringComparison.OrdinalIgnoreCase))
+                    if (string.IsNullOrEmpty(uzanti) || !MimeMapping.GetMimeMapping("dosya" + uzanti).StartsWith("image/", StringComparison.OrdinalIgnoreCase) || MimeMapping.GetMimeMapping("dosya" + uzanti) == "image/svg+xml")
                     {
                         TempData["ErrorMessage"] = "Dosya yüklenirken bir hata oluştu: Yalnızca resim dosyaları yüklenebilir.";
                         return RedirectToAction("Index", "Panelim");
@@ -106,7 +106,7 @@ namespace MVCKutuphane.Controllers
                     dosya.SaveAs(yol);
 
                     // Veritabanına kaydet
-                    string kullanici = (string)Session["MAIL"];
+                    string kullanici = (string)Session["MAIL"] ?? User.Identity.Name;
                     var k = db.TBLUYELER.FirstOrDefault(x => x.MAIL == kullanici);
                     if (k != null)
                     {
@@ -129,7 +129,7 @@ namespace MVCKutuphane.Controllers
 
         public ActionResult Kitaplarim()
         {
-            string kullanici = (string)Session["MAIL"];
+            string kullanici = (string)Session["MAIL"] ?? User.Identity.Name;
 
             var id = db.TBLUYELER.Where(x => x.MAIL == kullanici.ToString()).Select(z => z.ID).FirstOrDefault();
 
