@@ -90,7 +90,8 @@ namespace MVCKutuphane.Controllers
                 {
                     // Yalnızca resim dosyalarını kabul et
                     string uzanti = Path.GetExtension(dosya.FileName);
-                    if (string.IsNullOrEmpty(uzanti) || !MimeMapping.GetMimeMapping("dosya" + uzanti).StartsWith("image/", StringComparison.OrdinalIgnoreCase) || MimeMapping.GetMimeMapping("dosya" + uzanti) == "image/svg+xml")
+                    string tur = MimeMapping.GetMimeMapping("dosya" + uzanti);
+                    if (string.IsNullOrEmpty(uzanti) || !tur.StartsWith("image/", StringComparison.OrdinalIgnoreCase) || tur == "image/svg+xml")
                     {
                         TempData["ErrorMessage"] = "Dosya yüklenirken bir hata oluştu: Yalnızca resim dosyaları yüklenebilir.";
                         return RedirectToAction("Index", "Panelim");
