@@ -132,7 +132,7 @@ namespace MVCKutuphane.Controllers
         {
             string kullanici = (string)Session["MAIL"] ?? User.Identity.Name;
 
-            var id = db.TBLUYELER.Where(x => x.MAIL == kullanici.ToString()).Select(z => z.ID).FirstOrDefault();
+            var id = db.TBLUYELER.Where(x => x.MAIL == kullanici).Select(z => z.ID).FirstOrDefault();
 
             var degerler = db.TBLHAREKET.Where(x=>x.UYE==id).ToList();
 
