@@ -40,22 +40,22 @@ namespace MVCKutuphane.Controllers
         }
         public ActionResult PersonelSil(int id)
         {
-            var Yzr = db.TBLPERSONEL.Find(id);
-            Yzr.DURUM = false;
+            var personel = db.TBLPERSONEL.Find(id);
+            personel.DURUM = false;
             db.SaveChanges();
             return RedirectToAction("Index");
         }
         public ActionResult PersonelGetir(int id)
         {
-            var Yzr = db.TBLPERSONEL.Find(id);
+            var personel = db.TBLPERSONEL.Find(id);
             db.SaveChanges();
-            return View("PersonelGetir", Yzr);
+            return View("PersonelGetir", personel);
         }
         public ActionResult PersonelGüncelle(TBLPERSONEL p)
         {
 
-            var yazrr = db.TBLPERSONEL.Find(p.ID);
-            yazrr.PERSONEL = p.PERSONEL;
+            var personel = db.TBLPERSONEL.Find(p.ID);
+            personel.PERSONEL = p.PERSONEL;
             db.SaveChanges();
             return RedirectToAction("Index");
         }
