@@ -30,23 +30,23 @@ namespace MVCKutuphane.Controllers
         }
         public ActionResult YazarSil(int id) 
         {
-            var Yzr = db.TBLYAZAR.Find(id);
-            Yzr.DURUM = false;
+            var yazar = db.TBLYAZAR.Find(id);
+            yazar.DURUM = false;
             db.SaveChanges();
             return RedirectToAction("Index");
         }
         public ActionResult YazarGetir(int id) 
         {
-            var Yzr=db.TBLYAZAR.Find(id);
-            return View("YazarGetir", Yzr);
+            var yazar=db.TBLYAZAR.Find(id);
+            return View("YazarGetir", yazar);
         }
         public ActionResult YazarGüncelle(TBLYAZAR p) 
         {
 
-            var yazrr =db.TBLYAZAR.Find(p.ID);
-            yazrr.AD=p.AD;
-            yazrr.SOYAD=p.SOYAD;
-            yazrr.DETAY=p.DETAY;
+            var yazar =db.TBLYAZAR.Find(p.ID);
+            yazar.AD=p.AD;
+            yazar.SOYAD=p.SOYAD;
+            yazar.DETAY=p.DETAY;
             db.SaveChanges();
             return RedirectToAction("Index");
         }
